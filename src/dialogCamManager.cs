@@ -28,6 +28,7 @@ public class dialogCamManager : MonoBehaviour {
 			if(dialog == "seasonLocked"){
 				lockedText.SetActive(true);
 				oopsText.SetActive(false);
+				shopButton.SetActive(true);
 			}
 			//if locked because level not passed
 			else if(dialog == "levelLocked"){
