@@ -129,10 +129,11 @@ namespace UnityEngine {
 			}
 		}
 
-		/// <summary>The engine logs a script's exception and goes on with the next script.</summary>
+		/// <summary>The engine logs a script's exception (once here) and goes on with the next script.</summary>
 		internal static void Fail(Exception e, string where) {
 			string error = e.GetType().Name + " in " + where + ": " + e.Message;
-			if (!Errors.Contains(error)) Console.Error.WriteLine("error: " + error);
+			if (Errors.Contains(error)) return;
+			Console.Error.WriteLine("error: " + error);
 			Errors.Add(error);
 		}
 

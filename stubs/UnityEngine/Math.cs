@@ -17,10 +17,6 @@ namespace UnityEngine {
 		public static Vector2 operator +(Vector2 a, Vector2 b) {
 			return new Vector2(a.x + b.x, a.y + b.y);
 		}
-
-		public override string ToString() {
-			return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ")";
-		}
 	}
 
 	public struct Vector3 {
@@ -55,10 +51,6 @@ namespace UnityEngine {
 		/// <summary>The point t of the way from a to b, t clamped to 0..1.</summary>
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) {
 			return a + (b - a) * Mathf.Clamp01(t);
-		}
-
-		public override string ToString() {
-			return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")";
 		}
 	}
 

@@ -113,8 +113,6 @@ namespace UnityEngine {
 			Engine.objects.Add(this);
 		}
 
-		public bool activeSelf { get { return active; } }
-
 		public bool activeInHierarchy {
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}

@@ -42,7 +42,6 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 	}
 
@@ -53,7 +52,7 @@ namespace UnityEngine {
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) {
 			hitInfo = new RaycastHit();
 			if (!enabled || !gameObject.activeInHierarchy || !Meets(ray, out float distance) || distance > maxDistance) return false;
-			hitInfo = new RaycastHit { collider = this, distance = distance, point = ray.origin + ray.direction * distance };
+			hitInfo = new RaycastHit { collider = this, distance = distance };
 			return true;
 		}
 

@@ -52,7 +52,7 @@ namespace UnityEngine {
 	public static class Input {
 		internal static bool mouseDown;
 		internal static KeyCode keyDown;
-		public static Vector3 mousePosition;
+		public static Vector3 mousePosition { get; internal set; }
 		/// <summary>Fingers on the screen; the host sets it.</summary>
 		public static int touchCount;
 
