@@ -62,13 +62,12 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>A box of size around its transform's position (plus center), scaled with it.</summary>
+	/// <summary>A box of size around its transform's position, scaled with it.</summary>
 	public class BoxCollider : Collider {
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
 		internal override bool Meets(Ray ray, out float distance) {
-			Vector3 mid = transform.position + Vector3.Scale(transform.lossyScale, center), half = Vector3.Scale(transform.lossyScale, size) * 0.5f;
+			Vector3 mid = transform.position, half = Vector3.Scale(transform.lossyScale, size) * 0.5f;
 			float near = 0f, far = float.MaxValue;
 			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
 			float[] lo = { mid.x - Math.Abs(half.x), mid.y - Math.Abs(half.y), mid.z - Math.Abs(half.z) };
