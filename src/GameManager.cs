@@ -715,7 +715,7 @@ public class GameManager : MonoBehaviour
 		canControl = true;
 		dialogMenu.SetActive (false);
 		TimeBar.pausing = false;
-		pauseMenu.transform.position = Vector3.Lerp(pauseMenu.transform.position, unpausePos.transform.position, Time.deltaTime * 15);
+		pauseMenu.transform.position = unpausePos.transform.position;
 
 		if (overlay.activeInHierarchy) 
 		{

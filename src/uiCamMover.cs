@@ -171,6 +171,9 @@ public class uiCamMover : MonoBehaviour {
 			season1IsActive = false;
 			season2IsActive = false;
 			season3IsActive = false;
+			season4IsActive = false;
+			season5IsActive = false;
+			season6IsActive = false;
 			
 			movingCam.transform.position = startOfOptions.transform.position;
 			break;
@@ -184,6 +187,9 @@ public class uiCamMover : MonoBehaviour {
 			season1IsActive = false;
 			season2IsActive = false;
 			season3IsActive = false;
+			season4IsActive = false;
+			season5IsActive = false;
+			season6IsActive = false;
 			
 			movingCam.transform.position = startOfCredits.transform.position;
 			break;
@@ -197,6 +203,9 @@ public class uiCamMover : MonoBehaviour {
 			season1IsActive = false;
 			season2IsActive = false;
 			season3IsActive = false;
+			season4IsActive = false;
+			season5IsActive = false;
+			season6IsActive = false;
 			
 			movingCam.transform.position = Vector3.Lerp(movingCam.transform.position, startOfSeasonSelect.transform.position, Time.deltaTime * 5);
 			break;
@@ -210,6 +219,9 @@ public class uiCamMover : MonoBehaviour {
 			season1IsActive = false;
 			season2IsActive = false;
 			season3IsActive = false;
+			season4IsActive = false;
+			season5IsActive = false;
+			season6IsActive = false;
 			
 			movingCam.transform.position = startOfMain.transform.position;
 			break;
@@ -223,6 +235,9 @@ public class uiCamMover : MonoBehaviour {
 			season1IsActive = false;
 			season2IsActive = false;
 			season3IsActive = false;
+			season4IsActive = false;
+			season5IsActive = false;
+			season6IsActive = false;
 			
 			movingCam.transform.position = Vector3.Lerp(movingCam.transform.position, startOfMain.transform.position, Time.deltaTime * 5);
 

@@ -152,6 +152,7 @@ public class GameTests {
 		Assert.NotNull(Play.Find("AdPlaceholder"));
 		Assert.NotNull(Play.Find("PauseAdvert"));
 		Assert.Contains("music: gameMusic", play.Do("tap Unpause", "wait 1"));
+		Assert.Equal(Play.Find("UnpausePos").transform.position, Play.Find("PauseMenu").transform.position);
 		Assert.True(TimeBar.currentTime < timeLeft);
 		Assert.Null(Play.Find("AdPlaceholder"));
 		Assert.Contains("scene 2 loaded", play.Do("tap Pause", "wait 0.5", "tap Replay", "wait 0.5"));

@@ -47,10 +47,11 @@ public class MenuTests {
 		play.Do("tap backToMain", "tap PlayButton", "wait 2");
 		Assert.Equal(20f, camera.position.y, 1);
 		Assert.Equal("BG_LEVEL", Play.Sprite("Background"));
-		play.Do("tap SeasonButton03", "wait 2");
+		play.Do("drag -50", "tap SeasonButton04", "wait 2");
 		Assert.Equal(-30f, camera.position.y, 1);
 		play.Do("tap backToSeason", "wait 2");
 		Assert.Equal(20f, camera.position.y, 1);
+		Assert.False(uiCamMover.season4IsActive);
 		play.Do("drag 300", "tap backToMainAnimated", "wait 2");
 		Assert.Equal(0f, camera.position.y, 1);
 		Assert.Equal(-100f, ((RectTransform)Play.Find("Panel").transform).anchoredPosition.x, 0);
