@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class uiCamMover : MonoBehaviour {
 	
@@ -35,8 +34,6 @@ public class uiCamMover : MonoBehaviour {
 	public static bool season4IsActive;
 	public static bool season5IsActive;
 	public static bool season6IsActive;
-
-	static Dictionary<string, int> cc;
 
 	void Awake () {
 		currentScreen = "main";
